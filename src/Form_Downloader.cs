@@ -19,7 +19,7 @@ namespace WelriRex
         public double r, t, p;
         public TimeSpan span;
 
-        public string AppFolder { get { return installfolder + Properties.Resources.appfoldername; } }
+        public string AppFolder { get { return installfolder.TrimEnd('\\', '/') + "\\" + Properties.Resources.appfoldername; } }
         public string AppExe { get { return AppFolder + "\\" + Properties.Resources.appexename; } }
         public string AppShortcut { get { return AppFolder + "\\" + Properties.Resources.appshortcutname; } }
 
@@ -175,8 +175,7 @@ namespace WelriRex
         #region Download WebClient
         private void WebClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
-
-            UpdateUserInterfaceEvent(eUImode.extract);
+            UpdateUserInterfaceEvent(e.Error != null || e.Cancelled ? eUImode.error : eUImode.extract);
         }
 
 
@@ -256,6 +255,9 @@ namespace WelriRex
             }
             else if (mode == eUImode.error)
             {
+                isDownloading = false;
+                isUnzipping = false;
+                isError = true;
                 DeleteInstallerEvent();
             }
             else
@@ -266,8 +268,8 @@ namespace WelriRex
 
         public void ExtractAppZip()
         {
-            if (!LocusFile.Exists(zippath)) return;
-            if (!LocusFolder.Exists(installfolder)) return;
+            if (!LocusFile.Exists(zippath)) { UpdateUserInterfaceEvent(eUImode.error); return; }
+            if (!LocusFolder.Exists(installfolder)) { UpdateUserInterfaceEvent(eUImode.error); return; }
             if (LocusFolder.Exists(AppFolder))
             {
                 LocusFolder.DeleteContents(AppFolder, "");
@@ -288,6 +290,7 @@ namespace WelriRex
             }
             catch
             {
+                UpdateUserInterfaceEvent(eUImode.error);
             }
         }
 
@@ -316,19 +319,18 @@ namespace WelriRex
         #region Timer
         private void timer_zip_Tick(object sender, EventArgs e)
         {
+            if (btn_download.Visible == true && (isDownloading || isUnzipping || isComplete || isError))
+            {
+                btn_download.Visible = false;
+                lbl_percentage.Visible = true;
+                lbl_mbs.Visible = true;
+                progress_download.Visible = true;
+                progress_extract.Visible = true;
+                btn_settings.Visible = false;
+            }
 
             if (isDownloading)
             {
-                if (btn_download.Visible == true)
-                {
-                    btn_download.Visible = false;
-                    lbl_percentage.Visible = true;
-                    lbl_mbs.Visible = true;
-                    progress_download.Visible = true;
-                    progress_extract.Visible = true;
-                    btn_settings.Visible = false;
-                }
-
                 lbl_percentage.Text = Math.Round(p, 1).ToString() + "%";
                 lbl_mbs.Text = Math.Round((r * 0.000001), 0).ToString() + " / " + Math.Round((t * 0.000001), 0).ToString() + "MB";
                 progress_download.Value = Int32.Parse(Math.Truncate(p).ToString());
@@ -363,7 +365,7 @@ namespace WelriRex
             {
                 isError = false;
                 lbl_percentage.Visible = false;
-                lbl_mbs.Text = "Installation Complete";
+                lbl_mbs.Text = "Installation Failed";
                 progress_download.Visible = false;
                 progress_extract.Visible = false;
                 timer_zip.Stop();
