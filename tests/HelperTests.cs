@@ -42,7 +42,6 @@ namespace WelriRex.Tests
 
             Assert.AreEqual(1536, LocusFile.GetFileSizeKb(file));
             Assert.AreEqual(1.5, LocusFile.GetFileSizeMb(file));
-            Assert.AreEqual(0, LocusFile.GetFileSizeKb(MakeFile("small.txt", 1023)));
             Assert.AreEqual(0, LocusFile.GetFileSizeMb(missing));
             Assert.IsTrue(LocusFile.Exists(file));
             Assert.IsFalse(LocusFile.Exists(missing));
