@@ -188,7 +188,7 @@ namespace WelriRex
                 {
                     r = double.Parse(e.BytesReceived.ToString());
                     t = double.Parse(e.TotalBytesToReceive.ToString());
-                    p = r / t * 100;
+                    p = t > 0 ? r / t * 100 : 0;
                 });
             }
             catch

@@ -104,16 +104,12 @@ namespace WelriRex
         {
             if (System.IO.File.Exists(filePath) == true)
             {
-                // This compares the whole attribute set with ReadOnly, so only a file whose sole
-                // attribute is ReadOnly is skipped; ReadOnly combined with Archive still reaches
-                // Delete.
-                if (System.IO.File.GetAttributes(filePath) != System.IO.FileAttributes.ReadOnly)
+                // A read-only file is skipped, whatever other attributes it carries.
+                if ((System.IO.File.GetAttributes(filePath) & System.IO.FileAttributes.ReadOnly) != System.IO.FileAttributes.ReadOnly)
                 {
                     try { System.IO.File.Delete(filePath); }
-                    catch { }
+                    catch { return false; }
 
-                    // True is returned even when Delete throws and the exception is swallowed, so
-                    // true means the attempt was made, not that the file is gone.
                     return true;
                 }
             }
@@ -385,7 +381,7 @@ namespace WelriRex
                                         if (ofExtensions[n] == currentFile.Extension)
                                         {
                                             if (removeExtFromName == true)
-                                            { fileNames.Add(currentFile.Name.Replace(currentFile.Extension, "")); }
+                                            { fileNames.Add(System.IO.Path.GetFileNameWithoutExtension(currentFile.Name)); }
                                             else
                                             { fileNames.Add(currentFile.Name); }
                                         }
@@ -394,7 +390,7 @@ namespace WelriRex
                                 else
                                 {
                                     if (removeExtFromName == true)
-                                    { fileNames.Add(currentFile.Name.Replace(currentFile.Extension, "")); }
+                                    { fileNames.Add(System.IO.Path.GetFileNameWithoutExtension(currentFile.Name)); }
                                     else
                                     { fileNames.Add(currentFile.Name); }
                                 }
@@ -402,7 +398,7 @@ namespace WelriRex
                             else
                             {
                                 if (removeExtFromName == true)
-                                { fileNames.Add(currentFile.Name.Replace(currentFile.Extension, "")); }
+                                { fileNames.Add(System.IO.Path.GetFileNameWithoutExtension(currentFile.Name)); }
                                 else
                                 { fileNames.Add(currentFile.Name); }
                             }
@@ -519,7 +515,7 @@ namespace WelriRex
             // True means at least one file was removed, not that every matching file was.
             return deletedFiles > 0;
         }
-        public static void Copy(string sourcePath, string destinationPath)
+        public static bool Copy(string sourcePath, string destinationPath)
         {
             try 
             {
@@ -530,8 +526,9 @@ namespace WelriRex
 
                 foreach (String file in System.IO.Directory.GetFiles(sourcePath, "*.*", System.IO.SearchOption.AllDirectories))
                     System.IO.File.Copy(file, file.Replace(sourcePath, destinationPath), true); 
+                return true;
             }
-            catch { }
+            catch { return false; }
         }
     }
     public class LocusZip

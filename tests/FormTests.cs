@@ -71,8 +71,8 @@ namespace WelriRex.Tests
             return port;
         }
 
-        // Serves body once from 127.0.0.1, a kilobyte every msPerKb milliseconds.
-        string Serve(byte[] body, int msPerKb)
+        // Serves body once from 127.0.0.1, a kilobyte every msPerKb milliseconds, chunked when its length isn't sent.
+        string Serve(byte[] body, int msPerKb, bool sendsLength = true)
         {
             string prefix = "http://127.0.0.1:" + FreePort() + "/";
             listener = new HttpListener();
@@ -83,7 +83,8 @@ namespace WelriRex.Tests
                 try
                 {
                     HttpListenerContext context = listener.GetContext();
-                    context.Response.ContentLength64 = body.Length;
+                    if (sendsLength) context.Response.ContentLength64 = body.Length;
+                    else context.Response.SendChunked = true;
                     for (int i = 0; i < body.Length; i += 1024)
                     {
                         context.Response.OutputStream.Write(body, i, Math.Min(1024, body.Length - i));
@@ -129,10 +130,12 @@ namespace WelriRex.Tests
             Assert.IsTrue(form.IsDisposed);
         }
 
-        [Test]
-        public void DownloadInstallsTheAppPutsTheShortcutOnTheDesktopAndCleansUp()
+        // Without a length, the download lasts past a timer tick.
+        [TestCase(true, 0)]
+        [TestCase(false, 1500)]
+        public void DownloadInstallsTheAppPutsTheShortcutOnTheDesktopAndCleansUp(bool sendsLength, int msPerKb)
         {
-            form.url = Serve(SampleZip(), 0);
+            form.url = Serve(SampleZip(), msPerKb, sendsLength);
             form.installfolder = temp + "/";
             Control<Button>("btn_download").PerformClick();
 
@@ -168,6 +171,17 @@ namespace WelriRex.Tests
 
             Assert.IsTrue(PumpUntil(() => Shows("Installation Failed")));
             Assert.IsTrue(File.Exists(old));
+            Assert.IsFalse(Directory.Exists(form.downloadfolder));
+        }
+
+        [Test]
+        public void CorruptArchiveShowsTheFailure()
+        {
+            form.url = Serve(new byte[100], 0);
+            form.installfolder = temp;
+            Control<Button>("btn_download").PerformClick();
+
+            Assert.IsTrue(PumpUntil(() => Shows("Installation Failed")));
             Assert.IsFalse(Directory.Exists(form.downloadfolder));
         }
 

@@ -78,6 +78,12 @@ namespace WelriRex.Tests
             Assert.IsFalse(File.Exists(file));
             Assert.IsTrue(File.Exists(Path.Combine(dest, "a.txt")));
             Assert.IsFalse(LocusFile.Delete(file));
+
+            // A dot name makes the file hidden under Mono as well.
+            string readOnly = MakeFile(".readonly.txt");
+            File.SetAttributes(readOnly, FileAttributes.ReadOnly | FileAttributes.Hidden);
+            Assert.IsFalse(LocusFile.Delete(readOnly), "read-only and hidden");
+            Assert.IsTrue(File.Exists(readOnly));
         }
 
         [Test]
@@ -105,9 +111,11 @@ namespace WelriRex.Tests
             Assert.IsFalse(LocusFolder.IsItWriteable(Path.Combine(temp, "missing")));
 
             string copy = Path.Combine(temp, "copy");
-            LocusFolder.Copy(folder, copy);
+            Assert.IsTrue(LocusFolder.Copy(folder, copy));
             Assert.IsTrue(File.Exists(Path.Combine(copy, "a", "three.txt")));
             Assert.IsTrue(Directory.Exists(Path.Combine(copy, "c")));
+            MakeFile(Path.Combine("blocked", "c"));
+            Assert.IsFalse(LocusFolder.Copy(folder, Path.Combine(temp, "blocked")), "a file stands where a folder goes");
 
             Assert.IsTrue(LocusFolder.DeleteContents(folder, ".log"));
             Assert.IsFalse(LocusFolder.DeleteContents(folder, ".log"), "nothing left to delete");
