@@ -186,8 +186,8 @@ namespace WelriRex
             {
                 this.Invoke((MethodInvoker)delegate
                 {
-                    r = double.Parse(e.BytesReceived.ToString());
-                    t = double.Parse(e.TotalBytesToReceive.ToString());
+                    r = e.BytesReceived;
+                    t = e.TotalBytesToReceive;
                     p = t > 0 ? r / t * 100 : 0;
                 });
             }
@@ -239,8 +239,6 @@ namespace WelriRex
             else if (mode == eUImode.extract)
             {
                 isDownloading = false;
-                isUnzipping = true;
-
                 isUnzipping = true;
                 curSeconds = 0;
 
@@ -333,7 +331,7 @@ namespace WelriRex
             {
                 lbl_percentage.Text = Math.Round(p, 1).ToString() + "%";
                 lbl_mbs.Text = Math.Round((r * 0.000001), 0).ToString() + " / " + Math.Round((t * 0.000001), 0).ToString() + "MB";
-                progress_download.Value = Int32.Parse(Math.Truncate(p).ToString());
+                progress_download.Value = (int)p;
             }
 
             if (isUnzipping)

@@ -180,9 +180,7 @@ namespace WelriRex
                     {
                         try
                         {
-                            // The same path checked for existence just above is rebuilt here, so
-                            // the two expressions must be kept identical.
-                            System.IO.File.Move(filePath, destDirectory + @"\" + NameWithExtension(filePath));
+                            System.IO.File.Move(filePath, newFilePath);
                             return true;
                         }
                         catch
