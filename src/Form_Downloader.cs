@@ -15,8 +15,8 @@ namespace WelriRex
 {
     public partial class form_downloader : Form
     {
-        public double myFormX, myFormY; //Current position of the form.
-        public double r, t, p;
+        public double myFormX, myFormY; //Position of the form relative to the mouse while it is dragged.
+        public double receivedBytes, totalBytes, percentage;
         public TimeSpan span;
 
         public string AppFolder { get { return installfolder.TrimEnd('\\', '/') + "\\" + Properties.Resources.appfoldername; } }
@@ -129,8 +129,8 @@ namespace WelriRex
 
         private void menu_setinstalllocation_Click(object sender, EventArgs e)
         {
-            string s = LocusFolder.Select(installfolder, "Select Install Location");
-            if (LocusFolder.Exists(s)) installfolder = s;
+            string selectedFolder = LocusFolder.Select(installfolder, "Select Install Location");
+            if (LocusFolder.Exists(selectedFolder)) installfolder = selectedFolder;
         }
         #endregion
 
@@ -148,8 +148,8 @@ namespace WelriRex
                 {
                     Uri uri = new Uri(url);
                     string apppath = System.Windows.Forms.Application.StartupPath;
-                    RandomIdGenerator b = new RandomIdGenerator(6, "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789");
-                    downloadfolder = apppath + "\\" + b.GetNewID(new List<string>(), "");
+                    RandomIdGenerator idGenerator = new RandomIdGenerator(6, "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789");
+                    downloadfolder = apppath + "\\" + idGenerator.GetNewID(new List<string>(), "");
                     Directory.CreateDirectory(downloadfolder);
                     string filename = Path.GetFileName(uri.AbsolutePath);
                     zippath = downloadfolder + "\\" + filename;
@@ -186,9 +186,9 @@ namespace WelriRex
             {
                 this.Invoke((MethodInvoker)delegate
                 {
-                    r = e.BytesReceived;
-                    t = e.TotalBytesToReceive;
-                    p = t > 0 ? r / t * 100 : 0;
+                    receivedBytes = e.BytesReceived;
+                    totalBytes = e.TotalBytesToReceive;
+                    percentage = totalBytes > 0 ? receivedBytes / totalBytes * 100 : 0;
                 });
             }
             catch
@@ -329,9 +329,9 @@ namespace WelriRex
 
             if (isDownloading)
             {
-                lbl_percentage.Text = Math.Round(p, 1).ToString() + "%";
-                lbl_mbs.Text = Math.Round((r * 0.000001), 0).ToString() + " / " + Math.Round((t * 0.000001), 0).ToString() + "MB";
-                progress_download.Value = (int)p;
+                lbl_percentage.Text = Math.Round(percentage, 1).ToString() + "%";
+                lbl_mbs.Text = Math.Round((receivedBytes * 0.000001), 0).ToString() + " / " + Math.Round((totalBytes * 0.000001), 0).ToString() + "MB";
+                progress_download.Value = (int)percentage;
             }
 
             if (isUnzipping)
